@@ -190,8 +190,9 @@ public class MenuController : MonoBehaviour {
 			// Recomputed on each visit as solved / total * 100, e.g. 30 of 40 gives 75. The
 			// TotalEquations key is never set in this file.
 			ObscuredPrefs.SetFloat("Efficiency", (float)ObscuredPrefs.GetInt("EquationSolved")/(float)ObscuredPrefs.GetInt("TotalEquations")*100f);
-			// Zero or below is shown as a plain "0 %" rather than a formatted value.
-			if(ObscuredPrefs.GetFloat("Efficiency") <= 0f){
+			// A value not above zero, or NaN (0/0) before any equation is answered, is shown as a
+			// plain "0 %" rather than a formatted value.
+			if(!(ObscuredPrefs.GetFloat("Efficiency") > 0f)){
 				label_Efficiency.text = 0 +" %";
 			}else{
 				label_Efficiency.text = ObscuredPrefs.GetFloat("Efficiency").ToString("f2") + "%";
