@@ -487,7 +487,7 @@ public class GameController : MonoBehaviour
                 SA_Singleton<GooglePlayManager>.instance.reportAchievement("s23");
                 SA_Singleton<GooglePlayManager>.instance.revealAchievement("s23");
                 SA_Singleton<AndroidGoogleAnalytics>.instance.SendView(SA_Singleton<GooglePlayManager>.instance.player.name + "--Achievement Unlocked--" + SA_Singleton<GooglePlayManager>.instance.player.name + " # s23");
-
+                UnlockedAchievement();
             }
             if (ObscuredPrefs.GetInt("EquationSolved") > 2400 && ObscuredPrefs.GetInt(MenuController.useMenu.s_AchievementList[23]) == 0)
             {
