@@ -588,7 +588,6 @@ public class GameController : MonoBehaviour
 
         if (b_Remove[2])
         {
-            fl_TimeToRemove[2] += Time.deltaTime;
             fl_TimeToRemove[2] += Time.deltaTime * (1 / Time.timeScale);
             AnswerPanels[2].GetComponent<UIAnchor>().runOnlyOnce = true;
             AnswerPanels[2].transform.Translate(Vector3.right * Time.deltaTime * 1);
@@ -604,7 +603,6 @@ public class GameController : MonoBehaviour
 
         if (b_Remove[3])
         {
-            fl_TimeToRemove[3] += Time.deltaTime;
             fl_TimeToRemove[3] += Time.deltaTime * (1 / Time.timeScale);
             AnswerPanels[3].GetComponent<UIAnchor>().runOnlyOnce = true;
             AnswerPanels[3].transform.Translate(Vector3.right * Time.deltaTime * 1);
@@ -1271,6 +1269,8 @@ public class GameController : MonoBehaviour
         // the delay before it is hidden.
         thePanel.transform.FindChild("NO").GetComponent<Collider>().enabled = false;
         thePanel.transform.FindChild("YES").GetComponent<Collider>().enabled = false;
+        // Its countdown stops too, so a timeout during the delay does not lose the panel again.
+        b_startTimers[Array.IndexOf(AnswerPanels, thePanel)] = false;
         StartCoroutine(TimeToDisablePanel(thePanel));
 
     }

@@ -67,6 +67,13 @@ public class GameTests : Play {
 		Assert.False(GameObject.Find("2"));
 		Assert.Equal(0, Pref("EquationSolved"));
 		Assert.Equal(2, Pref("TotalEquations"));
+		// Wrong with under a second left on the panel's timer: the panel is lost once.
+		Answer(4, true);
+		Run("wait 0.9");
+		Deal(3, false);
+		Assert.Single(Regex.Matches(Run("click 3/YES", "wait 0.5"), "audio_False"));
+		Assert.Equal(7f, Time.timeScale);
+		Assert.Equal(4, Pref("TotalEquations"));
 	}
 
 	[Fact]
