@@ -237,9 +237,7 @@ public class MenuController : MonoBehaviour {
 	/// If the connection fails, analytics still records the visit under the name "Unknown".
 	/// </summary>
 	private void OnConnectionResult(CEvent e) {
-		CEvent castedEvent = e as CEvent;
-		
-		GooglePlayConnectionResult connectionResult = castedEvent.data as GooglePlayConnectionResult;
+		GooglePlayConnectionResult connectionResult = e.data as GooglePlayConnectionResult;
 		Debug.Log (connectionResult.code.ToString ());
 		if (connectionResult.code == GooglePlayConnectionCodes.SUCCESS) {
 			OnPlayerConnected();
