@@ -786,7 +786,7 @@ public class GameController : MonoBehaviour
         yield return new WaitForSeconds(1);
         // Language value 2 marks Arabic text. ArabicFixer reshapes the localized string before it
         // is put on an NGUI label, and the same branch appears on every label update.
-        if ((int)MenuController.useMenu.i_Language == 2)
+        if (MenuController.useMenu.i_Language == 2)
         {
 
 
@@ -815,7 +815,7 @@ public class GameController : MonoBehaviour
         if (!ObscuredPrefs.HasKey("Best"))
         {
             ObscuredPrefs.SetInt("Best", i_Score);
-            if ((int)MenuController.useMenu.i_Language == 2)
+            if (MenuController.useMenu.i_Language == 2)
             {
                 label_Best.text = ArabicSupport.ArabicFixer.Fix(Language.Get("BEST_SCORE_TEXT"), true, true) + " \n" + "0";
             }
@@ -837,7 +837,7 @@ public class GameController : MonoBehaviour
                //increase best score
                 ObscuredPrefs.SetInt("Best", tempScore);
                 label_new.SetActive(true);
-                if ((int)MenuController.useMenu.i_Language == 2)
+                if (MenuController.useMenu.i_Language == 2)
                 {
                     label_Best.text = ArabicSupport.ArabicFixer.Fix(Language.Get("BEST_SCORE_TEXT"), true, true) + " \n" + "0";
                 }
@@ -848,7 +848,7 @@ public class GameController : MonoBehaviour
             }
             else
             {
-                if ((int)MenuController.useMenu.i_Language == 2)
+                if (MenuController.useMenu.i_Language == 2)
                 {
                     label_Best.text = ArabicSupport.ArabicFixer.Fix(Language.Get("BEST_SCORE_TEXT"), true, true) + " \n" + "0";
                 }
@@ -879,7 +879,7 @@ public class GameController : MonoBehaviour
         {
             tempScore += increaseBy;
             audio.PlayOneShot(audio_coinSound);
-            if ((int)MenuController.useMenu.i_Language == 2)
+            if (MenuController.useMenu.i_Language == 2)
             {
                 labelText.text = ArabicSupport.ArabicFixer.Fix(Language.Get("SCORE_TEXT"), true, true) + " \n" + tempScore.ToString("f0");
             }
@@ -911,7 +911,7 @@ public class GameController : MonoBehaviour
         {
             tempScore++;
             audio.PlayOneShot(audio_coinSound);
-            if ((int)MenuController.useMenu.i_Language == 2)
+            if (MenuController.useMenu.i_Language == 2)
             {
                 labelText.text = ArabicSupport.ArabicFixer.Fix(Language.Get("EQUATIONS_TEXT"), true, true) + " \n" + tempScore.ToString();
             }
@@ -943,7 +943,7 @@ public class GameController : MonoBehaviour
         {
             tempScore += increaseBy;
             audio.PlayOneShot(audio_coinSound);
-            if ((int)MenuController.useMenu.i_Language == 2)
+            if (MenuController.useMenu.i_Language == 2)
             {
                 labelText.text = ArabicSupport.ArabicFixer.Fix(Language.Get("EQUATIONS_PER_SECOND"), true, true) + " \n" + tempScore.ToString();
             }
@@ -973,7 +973,7 @@ public class GameController : MonoBehaviour
         {
             tempScore += increaseBy;
             audio.PlayOneShot(audio_coinSound);
-            if ((int)MenuController.useMenu.i_Language == 2)
+            if (MenuController.useMenu.i_Language == 2)
             {
                 labelText.text = ArabicSupport.ArabicFixer.Fix(Language.Get("BEST_SCORE_TEXT"), true, true) + " \n" + tempScore.ToString("f0");
             }
