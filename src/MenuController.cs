@@ -294,11 +294,8 @@ public class MenuController : MonoBehaviour {
 		// use the strings as they are.
 		if(i_Language != 2){
 			string gt = Language.Get("GAME_TITLE");
-			string pt = Language.Get("PLAY_TEXT");
 			string est = Language.Get("EQUATIONS_SOLVED_TEXT");
 			string ls = Language.Get("BEST_SCORE_TEXT");
-			string es = Language.Get("EFFICIENCY_TEXT");
-			string ru = Language.Get("RATE_US_TEXT");
 			// Spaces become line breaks so that multi-word titles stack inside their labels.
 			label_titleText.text = gt.Replace(" ","\n");
 			label_playText.text = Language.Get("PLAY_TEXT");
@@ -316,10 +313,7 @@ public class MenuController : MonoBehaviour {
 			
 			string fest = est.Replace(" ","\n");
 			
-			// The result of Remove is overwritten by the next line, so only the line break
-			// inserted after the fourth character takes effect.
-			string fls = ls.Remove(0,4);
-			fls = ls.Insert(4,"\n");
+			string fls = ls.Insert(4,"\n");
 			
 			
 			
