@@ -5,11 +5,11 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>A round (GameController, level Game): jobs G1-G7, and the particle effect P1.</summary>
+/// <summary>A round (GameController, level Game), and the particle effect.</summary>
 public class GameTests : Play {
 
 	[Fact]
-	public void G1_TheRoundHoldsStillUntilTheFirstTap(){
+	public void TheRoundHoldsStillUntilTheFirstTap(){
 		Start();
 		Run("click Play", "wait 1");
 		Assert.Equal(0.00001f, Time.timeScale);
@@ -23,7 +23,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G2_ARightAnswerOnYesOrNoCountsFlashesAndDealsANewEquation(){
+	public void ARightAnswerOnYesOrNoCountsFlashesAndDealsANewEquation(){
 		Start();
 		Run("click Play", "tap", "wait 1");
 		Deal(1, true);
@@ -41,7 +41,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G2_ARightAnswerAddsFourMinusThePanelsLost(){
+	public void ARightAnswerAddsFourMinusThePanelsLost(){
 		Start();
 		Run("click Play", "tap");
 		Answer(1, true);
@@ -54,7 +54,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G2_AWrongAnswerOnYesOrNoLosesThePanelAndSpeedsUp(){
+	public void AWrongAnswerOnYesOrNoLosesThePanelAndSpeedsUp(){
 		Start();
 		Run("click Play", "tap");
 		Deal(1, false);
@@ -77,7 +77,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G3_EachPanelTimesOutOnceAfterTenSeconds(){
+	public void EachPanelTimesOutOnceAfterTenSeconds(){
 		Start();
 		Run("click Play", "tap", "wait 9.9");
 		Assert.True(GameObject.Find("1"));
@@ -88,7 +88,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G3_NumbersWidenAfterSixRightAnswers(){
+	public void NumbersWidenAfterSixRightAnswers(){
 		Start();
 		Run("click Play", "tap");
 		List<int> narrow = new List<int>();
@@ -104,7 +104,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G4_TheRoundEndCountsUpTheResultsAndMarksARecord(){
+	public void TheRoundEndCountsUpTheResultsAndMarksARecord(){
 		Start();
 		Run("click Play", "tap");
 		Answer(1, true);
@@ -121,7 +121,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G4_ATieWithTheBestIsNoRecord(){
+	public void ATieWithTheBestIsNoRecord(){
 		Start();
 		Run("click Play", "tap", "wait 20");
 		var results = Show();
@@ -130,7 +130,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G4_TheInterstitialIsShownOnlyWhenTheRollLoadedOne(){
+	public void TheInterstitialIsShownOnlyWhenTheRollLoadedOne(){
 		Start();
 		Roll(false);
 		Assert.DoesNotContain("ShowInterstitialAd", Run("tap", "wait 20", "click Quit"));
@@ -147,7 +147,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G5_AchievementsAndLeaderboardsWhenConnected(){
+	public void AchievementsAndLeaderboardsWhenConnected(){
 		ObscuredPrefs.SetInt("EquationSolved", 99);
 		ObscuredPrefs.SetInt("GamesPlayed", 10);
 		Start(player: "Ada");
@@ -168,7 +168,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G6_RestartQuitAndBackBeforeTheFirstTap(){
+	public void RestartQuitAndBackBeforeTheFirstTap(){
 		Start();
 		Run("click Play", "back");
 		Assert.Equal(0, Application.loadedLevel);
@@ -183,7 +183,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G7_CountersAreSaved(){
+	public void CountersAreSaved(){
 		Start();
 		Run("click Play", "back", "click Play", "tap");
 		Answer(1, true);
@@ -197,7 +197,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void P1_TheParticlesAdvanceByRealTime(){
+	public void TheParticlesAdvanceByRealTime(){
 		Start();
 		Run("click Play", "wait 1");
 		Assert.Equal(0.00001f, Time.timeScale);

@@ -4,7 +4,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The main menu (MenuController, level MainMenu): jobs M1-M12.</summary>
+/// <summary>The main menu (MenuController, level MainMenu).</summary>
 public class MenuTests : Play {
 
 	static string Fixed(string text){
@@ -12,7 +12,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M1_StatsShowTheSavedProgressAndVisitsAreCounted(){
+	public void StatsShowTheSavedProgressAndVisitsAreCounted(){
 		Start();
 		Run("click Play", "tap");
 		for (int i = 0; i < 3; i++){
@@ -27,7 +27,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M1_EfficiencyIsZeroBeforeAnyEquationIsAnswered(){
+	public void EfficiencyIsZeroBeforeAnyEquationIsAnswered(){
 		Start();
 		Assert.Equal("0 %", Show()["label_Efficiency"]);
 		Run("click Play", "back");
@@ -35,7 +35,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M2_LabelsAndRatePopUpAreInTheDeviceLanguage(){
+	public void LabelsAndRatePopUpAreInTheDeviceLanguage(){
 		Start("fr_FR.UTF-8");
 		var menu = Show();
 		Assert.Equal(1, (int)MenuController.useMenu.i_Language);
@@ -45,7 +45,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M2_ArabicGoesThroughArabicFixerInTheMenuAndTheResults(){
+	public void ArabicGoesThroughArabicFixerInTheMenuAndTheResults(){
 		Start("ar_EG.UTF-8");
 		var menu = Show();
 		Assert.Equal(2, (int)MenuController.useMenu.i_Language);
@@ -57,7 +57,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M3_OneScientistUnlocksPerHundredSolvedAndLockedOnesTakeNoClick(){
+	public void OneScientistUnlocksPerHundredSolvedAndLockedOnesTakeNoClick(){
 		ObscuredPrefs.SetInt("EquationSolved", 250);
 		Start();
 		var menu = Show();
@@ -73,14 +73,14 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M4_BiographyLinkOpensInTheCurrentLanguage(){
+	public void BiographyLinkOpensInTheCurrentLanguage(){
 		ObscuredPrefs.SetInt("EquationSolved", 100);
 		Start("fr_FR.UTF-8");
 		Assert.Contains("OpenURL: https://fr.wikipedia.org/wiki/Special:Search/Thales_of_Miletus", Run("click MathDesc1"));
 	}
 
 	[Fact]
-	public void M5_MuteIsSavedRestoredOnTheNextStartAndSilencesTheGame(){
+	public void MuteIsSavedRestoredOnTheNextStartAndSilencesTheGame(){
 		Start();
 		Run("click MuteButton");
 		Assert.Equal("mute", Show()["MuteButton"]);
@@ -97,7 +97,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M6_PlayLoadsTheGame(){
+	public void PlayLoadsTheGame(){
 		Start();
 		Run("click Play", "show");
 		Assert.Equal(1, Application.loadedLevel);
@@ -105,13 +105,13 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M7_RateUsOpensThePopUpWithTheStoreLink(){
+	public void RateUsOpensThePopUpWithTheStoreLink(){
 		Start();
 		Assert.Contains("RateUsPopUp: Create(Rate this game, If you enjoy the game, please take a moment to rate it. Thanks for your support!, https://play.google.com/store/apps/details?id=", Run("click RateUs"));
 	}
 
 	[Fact]
-	public void M8_AchievementsAndLeaderboards(){
+	public void AchievementsAndLeaderboards(){
 		ObscuredPrefs.SetInt("EquationSolved", 30);
 		ObscuredPrefs.SetInt("Best", 12);
 		Start();
@@ -121,14 +121,14 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M9_ScreenshotIsSharedToTwitterAndFacebook(){
+	public void ScreenshotIsSharedToTwitterAndFacebook(){
 		Start();
 		Assert.Contains(", 720x1280 screenshot, twi)", Run("click Twitter"));
 		Assert.Contains(", 720x1280 screenshot, face)", Run("click Facebook"));
 	}
 
 	[Fact]
-	public void M10_SignedInThePlayerIsNamedAndWelcomedHome(){
+	public void SignedInThePlayerIsNamedAndWelcomedHome(){
 		string start = Start(player: "Ada");
 		Assert.Contains("Analytics: SendView(Android - MainMenu - By Ada)", start);
 		Assert.Contains("Analytics: SendView(Ada--Number of Times Entered Main Menu--1)", start);
@@ -138,7 +138,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M10_SignedOutThePlayerIsUnknownAndNoAchievementIsReported(){
+	public void SignedOutThePlayerIsUnknownAndNoAchievementIsReported(){
 		ObscuredPrefs.SetInt("GamesPlayed", 10);
 		string start = Start();
 		Assert.Contains("PlayGames: connect -> sign-in failed", start);
@@ -151,7 +151,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M11_BannerIsMadeOnceHiddenInPlayAndShownOnALossAndOnTheMenu(){
+	public void BannerIsMadeOnceHiddenInPlayAndShownOnALossAndOnTheMenu(){
 		string output = Start();
 		Assert.True(MenuController.banner1.IsOnScreen);
 		output += Run("click Play", "tap");
@@ -164,7 +164,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M12_BackKeyQuits(){
+	public void BackKeyQuits(){
 		Start();
 		Run("back");
 		Assert.True(Engine.quit);
